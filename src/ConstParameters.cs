@@ -509,6 +509,51 @@ document.getElementById('MoreInformationDisp').style.fontSize = '12px';
 }
 }";
 
+        /// <summary>
+        /// the globals of the gui plug-in, set before the scene code runs
+        /// </summary>
+        public const string GuiParametersCode = @"
+var raycaster = new THREE.Raycaster();
+var currentmouseraycaster = new THREE.Raycaster();
+var mouse = new THREE.Vector2();
+var raycaster_flag = 0;
+var SelectIntersectsFlag = 0;
+var currentmousepositionX = 0, currentmousepositionY = 0;
+var currentmousepoint = new THREE.Mesh(new THREE.SphereGeometry(1, 16, 8), new THREE.MeshBasicMaterial({ color: 0xffff00 }));
+var note_number = 1;
+var note_number_bool = [], intersects_position = [], camera_look_back = [], note_frame = [];
+var MIDNoteString = [], MIDNoteBool = [], SelectAnchorNode = [], SelectFocusNode = [], SelectAnchorOffset = [], SelectFocusOffset = [];
+var tst;
+var Line_Group = new THREE.Group();
+var composer, outlinePass;
+var panels = { EditMode: false, DeleteMode: false, note_name: '', ConvertToButton: function () { } };
+var gui = new dat.GUI();
+";
+
+        /// <summary>
+        /// the note folder of the gui plug-in and the mouse listeners
+        /// </summary>
+        public const string GuiNoteFolderCode = @"
+var Gui_7 = gui.addFolder('批注');
+Gui_7.add(panels, 'EditMode').listen().onChange(function (value) { EditFunction(value); });
+Gui_7.add(panels, 'DeleteMode').listen().onChange(function (value) { DeleteFunction(value); });
+document.addEventListener('mousemove', onDocumentMouseMove, false);
+document.addEventListener('dblclick', onDocumentMouseDblclick, false);
+";
+
+        /// <summary>
+        /// the code after 'function animate() {': build the composer with outline pass once, then raycast
+        /// </summary>
+        public const string ComposerAnimateCode = @"
+if (composer === undefined) {
+composer = new THREE.EffectComposer(renderer);
+composer.addPass(new THREE.RenderPass(scene, camera));
+outlinePass = new THREE.OutlinePass(new THREE.Vector2(window.innerWidth, window.innerHeight), scene, camera);
+outlinePass.renderToScreen = true;
+composer.addPass(outlinePass);
+}
+Raycaster_set(mouse, camera);";
+
         public const string MoreInformationDisp_style = @"width:1080px;max-height: 52px; position: absolute; left: 420px; top: 0px; overflow-y: auto; overflow-x: hidden; color: #02e8e8; opacity: 1; font-size: 36px; z-index: 10000;";
         public const string SecretLevel_style = @"position:absolute;margin-top:-35px;margin-left:310px";
         public const string img_style = @"max-width:350px; margin-top: -41px; margin-left:-30px";

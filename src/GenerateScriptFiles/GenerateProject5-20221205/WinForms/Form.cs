@@ -7,6 +7,7 @@ using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
 namespace Generate_20221205
 {
@@ -40,13 +41,48 @@ namespace Generate_20221205
             AddAndRefreshJs(l_InputSet, l_Html, l_Json, l_OtherParameters);
             DealHtmlTitle(l_InputSet, l_Html, l_Json, l_OtherParameters);
             AddGuiUnit(l_InputSet, l_Html, l_Json, l_OtherParameters);
-            SaveHtmlAsTxt(l_OutputSet.savePath + "\\FinalOutPut.txt", l_Html);
-            DealTextToHtml(l_OutputSet.savePath + "\\FinalOutPut.txt", l_OutputSet, l_OtherParameters);
+            SaveHtmlAsTxt(Path.Combine(l_OutputSet.savePath, "FinalOutPut.txt"), l_Html);
+            DealTextToHtml(Path.Combine(l_OutputSet.savePath, "FinalOutPut.txt"), l_OutputSet, l_OtherParameters);
         }
 
         private void AddGuiUnit(Class_InputSet InputSet, HtmlDocument HtmlObject, JObject JsonObject, Class_OthersSet OtherParameters)
         {
+            if (OtherParameters.guiUnitAddFlag)
+            {
+                HtmlNode _ScriptNode = HtmlObject.DocumentNode.SelectSingleNode("//body/script[3]");
+                CommonFunction.FindAndInsertCode(_ScriptNode, "function animate() {", ConstParameters.ComposerAnimateCode);
 
+                // Gui folders of data file
+                string l_GuiCode = ConstParameters.GuiParametersCode;
+                foreach (JProperty _Folder in JsonObject.Properties())
+                {
+                    if (_Folder.Name == "BasicInformation" || _Folder.Value.Type != JTokenType.Object) continue;
+                    l_GuiCode += "var Gui_Data = gui.addFolder('" + _Folder.Name + "');\n";
+                    foreach (JProperty _Button in ((JObject)_Folder.Value).Properties())
+                    {
+                        if (_Button.Value.Type != JTokenType.String) continue;
+                        l_GuiCode += "Gui_Data.add({ '" + _Button.Name + "': function () { MoreInformationDisp('" +
+                                     CommonFunction.EscapeCharacter(_Button.Value.ToString(), true) + "'); } }, '" + _Button.Name + "');\n";
+                    }
+                }
+                l_GuiCode += ConstParameters.GuiNoteFolderCode;
+
+                // a text node, so that the parser keeps the '<' of the plug-in functions
+                string l_AddJsCode = l_GuiCode + _ScriptNode.InnerText.Replace("renderer.render(scene, camera);", "composer.render();") +
+                                     ConstParameters.Raycaster_setFunction + ConstParameters.onDocumentMouseMoveFunction +
+                                     ConstParameters.onDocumentMouseDblclickFunction + ConstParameters.RecordParameterFunction +
+                                     ConstParameters.addnoteFunction + ConstParameters.Cr_StringLookBackFunction +
+                                     ConstParameters.EditFuction + ConstParameters.MIDLookBackFunction +
+                                     ConstParameters.Note_line_refreshFunction + ConstParameters.Cr_FunctionLookBackFunction +
+                                     ConstParameters.DeleteItselfFunction + ConstParameters.DeleteFunction +
+                                     ConstParameters.JumpToFrameFunction + ConstParameters.ProgressJumpFunction;
+                _ScriptNode.RemoveAllChildren();
+                _ScriptNode.AppendChild(HtmlObject.CreateTextNode(l_AddJsCode));
+
+                // Progress bar jump
+                HtmlNode _ProgressNode = HtmlObject.DocumentNode.SelectSingleNode("//*[@id='progress-bar']");
+                _ProgressNode.Attributes.Add(HtmlObject.CreateAttribute("onclick", "ProgressJump()"));
+            }
         }
 
         private void DealTextToHtml(string TxtPath, Class_OutputSet OutputSet, Class_OthersSet OtherParameters)
@@ -68,7 +104,7 @@ namespace Generate_20221205
                 int l_Index4 = l_DoubleCode.LastIndexOf(l_EndCode_3);
                 l_DoubleCode = l_DoubleCode.Remove(l_Index3, l_Index4 - l_Index3 + l_EndCode_3.Length);
             }
-            StreamWriter w1 = new StreamWriter(OutputSet.savePath + "\\FinalOutPut.html");
+            StreamWriter w1 = new StreamWriter(Path.Combine(OutputSet.savePath, "FinalOutPut.html"));
             w1.WriteLine(l_DoubleCode);
             w1.Close();
             File.Delete(TxtPath);

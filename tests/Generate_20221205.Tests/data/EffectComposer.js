@@ -1,0 +1,1 @@
+THREE.EffectComposer = function () { };

@@ -1,0 +1,1 @@
+THREE.OutlinePass = function () { }; THREE.OutlinePass.prototype.shader = '#include <packing> #include <common>';

@@ -1,0 +1,1 @@
+THREE.ShaderPass = function () { };

@@ -1,0 +1,1 @@
+var Stats = function () { return { domElement: document.createElement('div'), update: function () { } }; };

@@ -1,0 +1,1 @@
+THREE.StereoEffect = function () { };

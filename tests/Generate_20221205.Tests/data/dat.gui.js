@@ -1,0 +1,1 @@
+var dat = { GUI: function () { } };
