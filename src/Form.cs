@@ -126,7 +126,7 @@ namespace Generate_20221205
                 _ClearNode.RemoveAllChildren();
 
                 var RemovendElement = HtmlObject.CreateElement("img");
-                var _style = HtmlObject.CreateAttribute("style", "max-width:350px; margin-top: -41px; margin-left:-30px");
+                var _style = HtmlObject.CreateAttribute("style", ConstParameters.img_style);
                 var _src = HtmlObject.CreateAttribute("src", "data:image/png;base64," + CommonFunction.ConvertImageToBase64(InputSet.imgFile));
                 RemovendElement.Attributes.Add(_style);
                 RemovendElement.Attributes.Add(_src);
@@ -135,7 +135,7 @@ namespace Generate_20221205
                 // Add SecretLevel Css
                 RemovendElement = HtmlObject.CreateElement("div");
                 RemovendElement.InnerHtml = JsonObject["BasicInformation"]["SecretLevel"].ToString() + "★";
-                _style = HtmlObject.CreateAttribute("style", "position:absolute;margin-top:-35px;margin-left:310px");
+                _style = HtmlObject.CreateAttribute("style", ConstParameters.SecretLevel_style);
                 var _id = HtmlObject.CreateAttribute("id", "SecretLevel");
                 RemovendElement.Attributes.Add(_id);
                 RemovendElement.Attributes.Add(_style);
@@ -145,7 +145,7 @@ namespace Generate_20221205
                 _RemoveNode = HtmlObject.DocumentNode.SelectSingleNode("//body/div");
                 RemovendElement = HtmlObject.CreateElement("div");
                 _id = HtmlObject.CreateAttribute("id", "MoreInformationDisp");
-                _style = HtmlObject.CreateAttribute("style", "width:1080px;max-height: 52px; position: absolute; left: 420px; top: 0px; overflow-y: auto; overflow-x: hidden; color: #02e8e8; opacity: 1; font-size: 36px; z-index: 10000;");
+                _style = HtmlObject.CreateAttribute("style", ConstParameters.MoreInformationDisp_style);
                 var _onmouseup = HtmlObject.CreateAttribute("onmouseup", "GetSelectNotePosition(event)");
                 RemovendElement.Attributes.Add(_id);
                 RemovendElement.Attributes.Add(_style);
@@ -166,69 +166,9 @@ namespace Generate_20221205
 
                 _RemoveNode = HtmlObject.DocumentNode.SelectSingleNode("//body/script[3]");
                 String l_AddJsCode = "var MIDAddNoteButtonX, MIDAddNoteButtonY;";
-                _RemoveNode.InnerHtml = l_AddJsCode + _RemoveNode.InnerText +
-                                        "\n" +
-                                        "function SetMoreInformationDispFontSize(InputString) {\n" +
-                                        "var StringLength = 0;\n" +
-                                        "var HLength = InputString.split('\\n').length - 1;\n" +
-                                        "var DW = document.getElementById('MoreInformationDisp').style.width;\n" +
-                                        "var BaseLength = Math.trunc(parseInt(DW.split('px')[0]) / 36);\n" +
-                                        "for (var i = 0; i < InputString.length; i++) {\n" +
-                                        "if (InputString.charCodeAt(i) <= 255) {\n" +
-                                        "StringLength = StringLength + 1;\n" +
-                                        "}\n" +
-                                        "else {\n" +
-                                        "StringLength = StringLength + 2;\n" +
-                                        "}\n" +
-                                        "}\n" +
-                                        "if (BaseLength * HLength + StringLength <= BaseLength)\n" +
-                                        "{\n" +
-                                        "document.getElementById('MoreInformationDisp').style.fontSize = '36px';\n" +
-                                        "}\n" +
-                                        "else if (BaseLength * HLength + StringLength <= 2 * BaseLength)\n" +
-                                        "{\n" +
-                                        "document.getElementById('MoreInformationDisp').style.fontSize = '18px';\n" +
-                                        "}\n" +
-                                        "else\n" +
-                                        "{\n" +
-                                        "document.getElementById('MoreInformationDisp').style.fontSize = '12px';\n" +
-                                        "}\n" +
-                                        "}\n" +
-                                        "\n" +
-                                        "function MoreInformationDisp(InputString) {\n" +
-                                        "if (document.getElementById('MoreInformationDisp').innerText == InputString) {\n" +
-                                        "document.getElementById('MoreInformationDisp').style.opacity = 0;\n" +
-                                        "document.getElementById('MoreInformationDisp').innerText = '';\n" +
-                                        "panels.EditMode = false; EditFunction(false);\n" +
-                                        "panels.DeleteMode = false; DeleteFunction(false);\n" +
-                                        "}\n" +
-                                        "else {\n" +
-                                        "document.getElementById('MoreInformationDisp').style.opacity = 1;\n" +
-                                        "SetMoreInformationDispFontSize(InputString);\n" +
-                                        "document.getElementById('MoreInformationDisp').innerText = InputString;\n" +
-                                        "panels.EditMode = false; EditFunction(false);\n" +
-                                        "panels.DeleteMode = false; DeleteFunction(false);\n" +
-                                        "}\n" +
-                                        "}\n" +
-                                        "\n" +
-                                        "function GetSelectNotePosition(event) {\n" +
-                                        "MIDAddNoteButtonX = event.clientX;\n" +
-                                        "MIDAddNoteButtonY = event.clientY;\n" +
-                                        "}\n" +
-                                        "\n" +
-                                        "function MIDMenu() {\n" +
-                                        "if (getSelection().type == 'Range') {\n" +
-                                        "if (getSelection().anchorNode.parentElement.id == 'MoreInformationDisp') {\n" +
-                                        "MIDAddNoteButton.setAttribute('style', \"position: absolute; left: \" + MIDAddNoteButtonX + \"px; top: \" + MIDAddNoteButtonY +\n" +
-                                        "\"px;display:block;color:white;background-color:black;border-style:none;z-index:15000\");\n" +
-                                        "}\n" +
-                                        "}\n" +
-                                        "else\n" +
-                                        "{\n" +
-                                        "MIDAddNoteButton.setAttribute('style', 'display:none');\n" +
-                                        "}\n" +
-                                        "}\n" +
-                                        "var MIDM = setInterval('MIDMenu()', 100); ";
+                _RemoveNode.InnerHtml = l_AddJsCode + _RemoveNode.InnerText + ConstParameters.SetMoreInformationDispFontSizeFunction + "\n" +
+                                        ConstParameters.MoreInformationDispFunction + "\n" + ConstParameters.GetSelectNotePositionFunction + "\n" +
+                                        ConstParameters.MIDMenuFunction;
 
                 // Change Html Title
                 _RemoveNode = HtmlObject.DocumentNode.SelectSingleNode("//head/title");
