@@ -117,13 +117,13 @@ namespace Generate_20221205
         public string ConvertImageToBase64(string ImgPath)
         {
             Bitmap bm_ConvertImg = new Bitmap(ImgPath);
-            System.IO.MemoryStream sem = new System.IO.MemoryStream();
-            bm_ConvertImg.Save(sem, System.Drawing.Imaging.ImageFormat.Jpeg);
-            byte[] getbyte = new byte[sem.Length];
-            sem.Position = 0;
-            sem.Read(getbyte, 0, (int)sem.Length);
-            sem.Close();
-            return Convert.ToBase64String(getbyte);
+            MemoryStream imageStream = new MemoryStream();
+            bm_ConvertImg.Save(imageStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+            byte[] imageBytes = new byte[imageStream.Length];
+            imageStream.Position = 0;
+            imageStream.Read(imageBytes, 0, (int)imageStream.Length);
+            imageStream.Close();
+            return Convert.ToBase64String(imageBytes);
         }
 
     }

@@ -163,7 +163,7 @@ clearInterval(tst);
 tst = setInterval(Note_line_refresh, 50, scene, camera, Number, 1);
 }";
 
-        public const string EditFuction = @"
+        public const string EditFunction = @"
 function EditFunction(flag) {
 if (flag) {
 panels.DeleteMode = false; DeleteFunction(false);

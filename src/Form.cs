@@ -72,7 +72,7 @@ namespace Generate_20221205
                                      ConstParameters.Raycaster_setFunction + ConstParameters.onDocumentMouseMoveFunction +
                                      ConstParameters.onDocumentMouseDblclickFunction + ConstParameters.RecordParameterFunction +
                                      ConstParameters.addnoteFunction + ConstParameters.Cr_StringLookBackFunction +
-                                     ConstParameters.EditFuction + ConstParameters.MIDLookBackFunction +
+                                     ConstParameters.EditFunction + ConstParameters.MIDLookBackFunction +
                                      ConstParameters.Note_line_refreshFunction + ConstParameters.Cr_FunctionLookBackFunction +
                                      ConstParameters.DeleteItselfFunction + ConstParameters.DeleteFunction +
                                      ConstParameters.JumpToFrameFunction + ConstParameters.ProgressJumpFunction;
@@ -88,7 +88,7 @@ namespace Generate_20221205
         private void DealTextToHtml(string TxtPath, Class_OutputSet OutputSet, Class_OthersSet OtherParameters)
         {
             string l_Content = CommonFunction.ReadFileToString(TxtPath);
-            string l_DoubleCode = l_Content;
+            string l_OutputCode = l_Content;
             string l_EndCode_1 = "</fog_vertex>";
             string l_EndCode_2 = "</common>";
             string l_ChangeBeforeVal = "var indices = geometry.getAttribute('index').array;";
@@ -98,15 +98,15 @@ namespace Generate_20221205
             {
                 int l_Index1 = l_Content.IndexOf(l_EndCode_1);
                 int l_Index2 = l_Content.LastIndexOf(l_EndCode_2, l_Content.LastIndexOf(l_EndCode_2) - 1);
-                l_DoubleCode = l_Content.Remove(l_Index1, l_Index2 - l_Index1 + l_EndCode_2.Length);
-                l_DoubleCode = l_DoubleCode.Replace(l_ChangeBeforeVal, l_ChangeAfterVal);
-                int l_Index3 = l_DoubleCode.IndexOf(l_EndCode_2);
-                int l_Index4 = l_DoubleCode.LastIndexOf(l_EndCode_3);
-                l_DoubleCode = l_DoubleCode.Remove(l_Index3, l_Index4 - l_Index3 + l_EndCode_3.Length);
+                l_OutputCode = l_Content.Remove(l_Index1, l_Index2 - l_Index1 + l_EndCode_2.Length);
+                l_OutputCode = l_OutputCode.Replace(l_ChangeBeforeVal, l_ChangeAfterVal);
+                int l_Index3 = l_OutputCode.IndexOf(l_EndCode_2);
+                int l_Index4 = l_OutputCode.LastIndexOf(l_EndCode_3);
+                l_OutputCode = l_OutputCode.Remove(l_Index3, l_Index4 - l_Index3 + l_EndCode_3.Length);
             }
-            StreamWriter w1 = new StreamWriter(Path.Combine(OutputSet.savePath, "FinalOutPut.html"));
-            w1.WriteLine(l_DoubleCode);
-            w1.Close();
+            StreamWriter l_Writer = new StreamWriter(Path.Combine(OutputSet.savePath, "FinalOutPut.html"));
+            l_Writer.WriteLine(l_OutputCode);
+            l_Writer.Close();
             File.Delete(TxtPath);
         }
 
@@ -119,138 +119,138 @@ namespace Generate_20221205
         {
             if (OtherParameters.htmlTitleDealFlag)
             {
-                HtmlNode _RemoveNode;
-                _RemoveNode = HtmlObject.DocumentNode.SelectSingleNode("//body/nav/div/div/a");
-                _RemoveNode.RemoveAllChildren();
+                HtmlNode _TargetNode;
+                _TargetNode = HtmlObject.DocumentNode.SelectSingleNode("//body/nav/div/div/a");
+                _TargetNode.RemoveAllChildren();
                 HtmlNode _ClearNode = HtmlObject.DocumentNode.SelectSingleNode("//body/nav/div/div[2]");
                 _ClearNode.RemoveAllChildren();
 
-                var RemovendElement = HtmlObject.CreateElement("img");
+                var _NewElement = HtmlObject.CreateElement("img");
                 var _style = HtmlObject.CreateAttribute("style", ConstParameters.img_style);
                 var _src = HtmlObject.CreateAttribute("src", "data:image/png;base64," + CommonFunction.ConvertImageToBase64(InputSet.imgFile));
-                RemovendElement.Attributes.Add(_style);
-                RemovendElement.Attributes.Add(_src);
-                _RemoveNode.AppendChild(RemovendElement);
+                _NewElement.Attributes.Add(_style);
+                _NewElement.Attributes.Add(_src);
+                _TargetNode.AppendChild(_NewElement);
 
                 // Add SecretLevel Css
-                RemovendElement = HtmlObject.CreateElement("div");
-                RemovendElement.InnerHtml = JsonObject["BasicInformation"]["SecretLevel"].ToString() + "★";
+                _NewElement = HtmlObject.CreateElement("div");
+                _NewElement.InnerHtml = JsonObject["BasicInformation"]["SecretLevel"].ToString() + "★";
                 _style = HtmlObject.CreateAttribute("style", ConstParameters.SecretLevel_style);
                 var _id = HtmlObject.CreateAttribute("id", "SecretLevel");
-                RemovendElement.Attributes.Add(_id);
-                RemovendElement.Attributes.Add(_style);
-                _RemoveNode.AppendChild(RemovendElement);
+                _NewElement.Attributes.Add(_id);
+                _NewElement.Attributes.Add(_style);
+                _TargetNode.AppendChild(_NewElement);
 
                 // Add More Information Div and ID
-                _RemoveNode = HtmlObject.DocumentNode.SelectSingleNode("//body/div");
-                RemovendElement = HtmlObject.CreateElement("div");
+                _TargetNode = HtmlObject.DocumentNode.SelectSingleNode("//body/div");
+                _NewElement = HtmlObject.CreateElement("div");
                 _id = HtmlObject.CreateAttribute("id", "MoreInformationDisp");
                 _style = HtmlObject.CreateAttribute("style", ConstParameters.MoreInformationDisp_style);
                 var _onmouseup = HtmlObject.CreateAttribute("onmouseup", "GetSelectNotePosition(event)");
-                RemovendElement.Attributes.Add(_id);
-                RemovendElement.Attributes.Add(_style);
-                RemovendElement.Attributes.Add(_onmouseup);
-                _RemoveNode.AppendChild(RemovendElement);
+                _NewElement.Attributes.Add(_id);
+                _NewElement.Attributes.Add(_style);
+                _NewElement.Attributes.Add(_onmouseup);
+                _TargetNode.AppendChild(_NewElement);
 
-                RemovendElement = HtmlObject.CreateElement("button");
-                RemovendElement.InnerHtml = "添加批注";
+                _NewElement = HtmlObject.CreateElement("button");
+                _NewElement.InnerHtml = "添加批注";
                 _id = HtmlObject.CreateAttribute("id", "MIDAddNoteButton");
                 var _type = HtmlObject.CreateAttribute("type", "button");
                 _style = HtmlObject.CreateAttribute("style", "display:none;");
                 var _onclick = HtmlObject.CreateAttribute("onclick", "addnote(0)");
-                RemovendElement.Attributes.Add(_id);
-                RemovendElement.Attributes.Add(_type);
-                RemovendElement.Attributes.Add(_style);
-                RemovendElement.Attributes.Add(_onclick);
-                _RemoveNode.AppendChild(RemovendElement);
+                _NewElement.Attributes.Add(_id);
+                _NewElement.Attributes.Add(_type);
+                _NewElement.Attributes.Add(_style);
+                _NewElement.Attributes.Add(_onclick);
+                _TargetNode.AppendChild(_NewElement);
 
-                _RemoveNode = HtmlObject.DocumentNode.SelectSingleNode("//body/script[3]");
-                String l_AddJsCode = "var MIDAddNoteButtonX, MIDAddNoteButtonY;";
-                _RemoveNode.InnerHtml = l_AddJsCode + _RemoveNode.InnerText + ConstParameters.SetMoreInformationDispFontSizeFunction + "\n" +
+                _TargetNode = HtmlObject.DocumentNode.SelectSingleNode("//body/script[3]");
+                string l_AddJsCode = "var MIDAddNoteButtonX, MIDAddNoteButtonY;";
+                _TargetNode.InnerHtml = l_AddJsCode + _TargetNode.InnerText + ConstParameters.SetMoreInformationDispFontSizeFunction + "\n" +
                                         ConstParameters.MoreInformationDispFunction + "\n" + ConstParameters.GetSelectNotePositionFunction + "\n" +
                                         ConstParameters.MIDMenuFunction;
 
                 // Change Html Title
-                _RemoveNode = HtmlObject.DocumentNode.SelectSingleNode("//head/title");
-                _RemoveNode.InnerHtml = JsonObject["BasicInformation"]["Content"].ToString();
+                _TargetNode = HtmlObject.DocumentNode.SelectSingleNode("//head/title");
+                _TargetNode.InnerHtml = JsonObject["BasicInformation"]["Content"].ToString();
             }
         }
 
         private void AddAndRefreshJs(Class_InputSet InputSet, HtmlDocument HtmlObject, JObject JsonObject, Class_OthersSet OtherParameters)
         {
             var _type = HtmlObject.CreateAttribute("type", "text/jscript");
-            HtmlNode _RemoveNode = HtmlObject.DocumentNode.SelectSingleNode("//head");
+            HtmlNode _TargetNode = HtmlObject.DocumentNode.SelectSingleNode("//head");
             HtmlNode _RefreshNode;
 
             // js stats
             _RefreshNode = HtmlObject.CreateElement("script");
             _RefreshNode.Attributes.Add(_type);
             _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.statsJs);
-            _RemoveNode.AppendChild(_RefreshNode);
+            _TargetNode.AppendChild(_RefreshNode);
             // js util
             _RefreshNode = HtmlObject.CreateElement("script");
             _RefreshNode.Attributes.Add(_type);
             _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.utilJs);
-            _RemoveNode.AppendChild(_RefreshNode);
+            _TargetNode.AppendChild(_RefreshNode);
             // js dat.gui
             _RefreshNode = HtmlObject.CreateElement("script");
             _RefreshNode.Attributes.Add(_type);
             _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.datguiJs);
-            _RemoveNode.AppendChild(_RefreshNode);
+            _TargetNode.AppendChild(_RefreshNode);
 
             if (OtherParameters.fpsUnitAddFlag)
             {
                 HtmlNode _ScriptNode = HtmlObject.DocumentNode.SelectSingleNode("//body/script[3]");
-                string _FindLabel, _InsertCode;
+                string l_FindLabel, l_InsertCode;
 
-                _FindLabel = "function init() {";
-                _InsertCode = "stats = initStats();stats.domElement.style.right = \"0px\";";
-                CommonFunction.FindAndInsertCode(_ScriptNode, _FindLabel, _InsertCode);
+                l_FindLabel = "function init() {";
+                l_InsertCode = "stats = initStats();stats.domElement.style.right = \"0px\";";
+                CommonFunction.FindAndInsertCode(_ScriptNode, l_FindLabel, l_InsertCode);
 
-                _FindLabel = "function animate() {";
-                _InsertCode = "stats.update();";
-                CommonFunction.FindAndInsertCode(_ScriptNode, _FindLabel, _InsertCode);
+                l_FindLabel = "function animate() {";
+                l_InsertCode = "stats.update();";
+                CommonFunction.FindAndInsertCode(_ScriptNode, l_FindLabel, l_InsertCode);
             }
 
             // js filesaver
             _RefreshNode = HtmlObject.CreateElement("script");
             _RefreshNode.Attributes.Add(_type);
             _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.filesaverJs);
-            _RemoveNode.AppendChild(_RefreshNode);
+            _TargetNode.AppendChild(_RefreshNode);
 
             if (OtherParameters.threejsRefreshFlag)
             {
                 _RefreshNode = HtmlObject.CreateElement("script");
                 _RefreshNode.Attributes.Add(_type);
                 _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.effectcomposerJs);
-                _RemoveNode.AppendChild(_RefreshNode);
+                _TargetNode.AppendChild(_RefreshNode);
                 _RefreshNode = HtmlObject.CreateElement("script");
                 _RefreshNode.Attributes.Add(_type);
                 _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.renderpassJs);
-                _RemoveNode.AppendChild(_RefreshNode);
+                _TargetNode.AppendChild(_RefreshNode);
                 _RefreshNode = HtmlObject.CreateElement("script");
                 _RefreshNode.Attributes.Add(_type);
                 _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.shaderpassJs);
-                _RemoveNode.AppendChild(_RefreshNode);
+                _TargetNode.AppendChild(_RefreshNode);
                 _RefreshNode = HtmlObject.CreateElement("script");
                 _RefreshNode.Attributes.Add(_type);
                 _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.copyshaderJs);
-                _RemoveNode.AppendChild(_RefreshNode);
+                _TargetNode.AppendChild(_RefreshNode);
                 _RefreshNode = HtmlObject.CreateElement("script");
                 _RefreshNode.Attributes.Add(_type);
                 _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.fxaashaderJs);
-                _RemoveNode.AppendChild(_RefreshNode);
+                _TargetNode.AppendChild(_RefreshNode);
                 _RefreshNode = HtmlObject.CreateElement("script");
                 _RefreshNode.Attributes.Add(_type);
                 _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.stereoeffectJs);
-                _RemoveNode.AppendChild(_RefreshNode);
+                _TargetNode.AppendChild(_RefreshNode);
                 _RefreshNode = HtmlObject.CreateElement("script");
                 _RefreshNode.Attributes.Add(_type);
                 _RefreshNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.outlinepassJs);
-                _RemoveNode.AppendChild(_RefreshNode);
+                _TargetNode.AppendChild(_RefreshNode);
                 // refresh Js three
-                _RemoveNode = HtmlObject.DocumentNode.SelectSingleNode("//head/script[3]");
-                _RemoveNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.threeJs);
+                _TargetNode = HtmlObject.DocumentNode.SelectSingleNode("//head/script[3]");
+                _TargetNode.InnerHtml = CommonFunction.ReadFileToString(InputSet.threeJs);
             }
         }
 
