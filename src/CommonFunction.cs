@@ -20,11 +20,10 @@ namespace Generate_20221205
             FileStream fs = new FileStream(FilePath, FileMode.Open, FileAccess.Read);
             int length = (int)fs.Length;
             byte[] dataArray = new byte[length];
-            int count = fs.Read(dataArray, 0, length);
+            fs.Read(dataArray, 0, length);
             fs.Close();
             //Get the string of file 
-            string getFileString = System.Text.Encoding.UTF8.GetString(dataArray, 0, length);
-            return getFileString;
+            return Encoding.UTF8.GetString(dataArray, 0, length);
         }
 
         /// <summary>

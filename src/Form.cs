@@ -119,8 +119,7 @@ namespace Generate_20221205
         {
             if (OtherParameters.htmlTitleDealFlag)
             {
-                HtmlNode _TargetNode;
-                _TargetNode = HtmlObject.DocumentNode.SelectSingleNode("//body/nav/div/div/a");
+                HtmlNode _TargetNode = HtmlObject.DocumentNode.SelectSingleNode("//body/nav/div/div/a");
                 _TargetNode.RemoveAllChildren();
                 HtmlNode _ClearNode = HtmlObject.DocumentNode.SelectSingleNode("//body/nav/div/div[2]");
                 _ClearNode.RemoveAllChildren();
